@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -113,7 +114,7 @@ public static class Example
                 break;
             case "frames":
             case "wait":
-                var frames = words[0] == "wait" ? Math.Round(double.Parse(words[1]) / 0.02) : int.Parse(words[1]);
+                var frames = words[0] == "wait" ? Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / 0.02) : int.Parse(words[1]);
                 for (var i = 0; i < frames; i++)
                 {
                     PlayMode.Frame();

@@ -188,7 +188,7 @@ namespace UnityEngine
 
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
 
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
+        public override string ToString() => FormattableString.Invariant($"({x:0.00}, {y:0.00})");
     }
 
     public record struct Color(float r, float g, float b)
