@@ -65,9 +65,8 @@ public class Player : MonoBehaviour
         dir.x = Input.GetAxisRaw("Horizontal");
         dir.y = Input.GetAxisRaw("Vertical");
 
-        // Uses the fixed step while running in Update, so speed depends on frame rate; with speed
-        // 5 and a 0.02 step one frame moves 0.1 units.
-        rb.MovePosition(rb.position + dir * speed * Time.fixedDeltaTime);
+        // Scaled by the frame's time, so speed 5 moves 5 units a second at any frame rate.
+        rb.MovePosition(rb.position + dir * speed * Time.deltaTime);
 
         SetParam();
     }

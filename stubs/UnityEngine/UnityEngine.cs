@@ -139,7 +139,7 @@ namespace UnityEngine
 
         public static float time => (float)now;
 
-        public static float fixedDeltaTime = 0.02f;
+        public static float deltaTime => 0.02f;
     }
 
     /// <summary>
