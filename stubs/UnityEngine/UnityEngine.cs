@@ -84,12 +84,12 @@ namespace UnityEngine
         internal static readonly List<(IEnumerator routine, decimal until)> routines = new List<(IEnumerator, decimal)>();
 
         /// <summary>
-        /// Advances the time by 0.02 s, calls Start the first time then Update on the open scene's
+        /// Advances the time by a frame, calls Start the first time then Update on the open scene's
         /// active scripts, then resumes each coroutine whose wait is over.
         /// </summary>
         public static void Frame()
         {
-            Time.now += 0.02m;
+            Time.now += (decimal)Time.deltaTime;
             var objects = SceneManager.objects;
             foreach (var script in objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
             {
