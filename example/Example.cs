@@ -114,7 +114,7 @@ public static class Example
                 break;
             case "frames":
             case "wait":
-                var frames = words[0] == "wait" ? Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / 0.02) : int.Parse(words[1]);
+                var frames = words[0] == "wait" ? Math.Round(decimal.Parse(words[1], CultureInfo.InvariantCulture) / (decimal)Time.deltaTime) : int.Parse(words[1]);
                 for (var i = 0; i < frames; i++)
                 {
                     PlayMode.Frame();
